@@ -1,0 +1,15 @@
+// Stand-in for the ad service, which is not rebuilt: it prints which ad or the more-games page it
+// would show.
+using System;
+
+public enum GameState { MENU, LEVEL_COMPLETE, LEVEL_FAIL }
+
+public class PromiseAdsManager {
+	public static PromiseAdsManager Instance = new PromiseAdsManager();
+
+	public void ShowAd (GameState state) {
+		Console.WriteLine("ad: " + state);
+	}
+
+	public void ShowMoreGamesNew () { Console.WriteLine("more games page"); }
+}
