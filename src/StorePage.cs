@@ -39,9 +39,24 @@ public class StorePage : MonoBehaviour {
 		iTween.FadeFrom(levelandGunUnlockBuyBtn.gameObject,iTween.Hash("alpha",0,"time",0.09,"delay",1.2,"easetype","easeInQuad"));
 		iTween.MoveFrom(levelandGunUnlockBuyBtn.gameObject,iTween.Hash("x",-10,"time",0.5,"delay",1.2,"easetype","easeOutExpo"));
 		
+		GoogleIAB.queryInventory(IntegerInApps.Instance.allSkus);
 		checkLocks();
 		
 		onTimeclick = false;
+	}
+
+	void OnEnable(){
+		GoogleIABManager.purchaseSucceededEvent += purchaseSucceededEvent;
+		GoogleIABManager.purchaseFailedEvent += purchaseFailedEvent;
+		GoogleIABManager.queryInventorySucceededEvent += queryInventorySucceededEvent;
+		GoogleIABManager.queryInventoryFailedEvent += queryInventoryFailedEvent;
+	}
+
+	void OnDisable(){
+		GoogleIABManager.purchaseSucceededEvent -= purchaseSucceededEvent;
+		GoogleIABManager.purchaseFailedEvent -= purchaseFailedEvent;
+		GoogleIABManager.queryInventorySucceededEvent -= queryInventorySucceededEvent;
+		GoogleIABManager.queryInventoryFailedEvent -= queryInventoryFailedEvent;
 	}
 
 
@@ -61,20 +76,12 @@ public class StorePage : MonoBehaviour {
 		}	
 		
 		if(purchase.productId == "com.norvatec.trafficsnipershooting.unlockallbows"){
-			PlayerPrefs.SetInt("bow2buy",1);
-			PlayerPrefs.SetInt("bow3buy",1);
-			PlayerPrefs.SetInt("bow4buy",1);
-			PlayerPrefs.SetInt("bow5buy",1);
-			PlayerPrefs.SetInt("bow6buy",1);
+			PlayerPrefs.SetInt(GameEnums.unlockdGuns,5);
 		}
 		
 		if(purchase.productId == "com.norvatec.trafficsnipershooting.unlockalllevelsandguns"){
-			PlayerPrefs.SetInt("archerylocks",15);
-			PlayerPrefs.SetInt("bow2buy",1);
-			PlayerPrefs.SetInt("bow3buy",1);
-			PlayerPrefs.SetInt("bow4buy",1);
-			PlayerPrefs.SetInt("bow5buy",1);
-			PlayerPrefs.SetInt("bow6buy",1);
+			PlayerPrefs.SetInt(GameEnums.TotalUnlockedMissions,8);
+			PlayerPrefs.SetInt(GameEnums.unlockdGuns,5);
 			levelandGunUnlockBuyBtn.gameObject.SetActive(false);
 		}
 		
@@ -108,20 +115,12 @@ public class StorePage : MonoBehaviour {
 			
 			
 			if(purchase.productId == "com.norvatec.trafficsnipershooting.unlockallbows"){
-				PlayerPrefs.SetInt("bow2buy",1);
-				PlayerPrefs.SetInt("bow3buy",1);
-				PlayerPrefs.SetInt("bow4buy",1);
-				PlayerPrefs.SetInt("bow5buy",1);
-				PlayerPrefs.SetInt("bow6buy",1);
+				PlayerPrefs.SetInt(GameEnums.unlockdGuns,5);
 			}
 			
 			if(purchase.productId == "com.norvatec.trafficsnipershooting.unlockalllevelsandguns"){
-				PlayerPrefs.SetInt("archerylocks",15);
-				PlayerPrefs.SetInt("bow2buy",1);
-				PlayerPrefs.SetInt("bow3buy",1);
-				PlayerPrefs.SetInt("bow4buy",1);
-				PlayerPrefs.SetInt("bow5buy",1);
-				PlayerPrefs.SetInt("bow6buy",1);
+				PlayerPrefs.SetInt(GameEnums.TotalUnlockedMissions,8);
+				PlayerPrefs.SetInt(GameEnums.unlockdGuns,5);
 			}
 		}
 				

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -234,5 +235,50 @@ public class JobTests {
 		Open("Level1", 0.1f);
 		Assert.Equal(1.25f, Object("plane").transform.localScale.x, 3);
 		Assert.Equal(1, Object("plane").transform.localScale.y);
+	}
+
+	[Fact]
+	public void StoreUnpaidPurchasesChangeNothing () {
+		Open("Store");
+		Tap("NAdsBuyBtn");
+		Tap("unlockGunsBuyBtn");
+		Tap("levelandGunUnlockBuyBtn");
+		Assert.Equal(3, Regex.Matches(output.ToString(), "purchase failed").Count);
+		Assert.False(PlayerPrefs.HasKey(GameEnums.NoAdsDone));
+		Assert.False(PlayerPrefs.HasKey(GameEnums.unlockdGuns));
+		Assert.False(PlayerPrefs.HasKey(GameEnums.TotalUnlockedMissions));
+		Assert.True(Object("NAdsBuyBtn").activeInHierarchy);
+		Tap("moregameBtn");
+		Assert.Contains("more games page", output.ToString());
+		Tap("backBtn");
+		Assert.Equal("MenuPage", Engine.scene);
+		Open("Store");
+		Tap("homeBtn");
+		Assert.Equal("MenuPage", Engine.scene);
+	}
+
+	[Fact]
+	public void StorePaidPurchasesStopAdsAndUnlockGuns () {
+		Open("Store");
+		GoogleIAB.paid.AddRange(IntegerInApps.Instance.allSkus.Take(2));
+		Tap("NAdsBuyBtn");
+		Tap("unlockGunsBuyBtn");
+		Assert.False(Object("NAdsBuyBtn").activeInHierarchy);
+		Assert.Equal("true", PlayerPrefs.GetString(GameEnums.NoAdsDone));
+		Assert.Equal(5, PlayerPrefs.GetInt(GameEnums.unlockdGuns));
+		Tap("homeBtn");
+		Engine.Frame();
+		Assert.Equal("MenuPage", Engine.scene);
+		Assert.DoesNotContain("ad: MENU", output.ToString());
+	}
+
+	[Fact]
+	public void StoreRestoresLevelsAndGunsOnOpening () {
+		GoogleIAB.paid.Add(IntegerInApps.Instance.allSkus[2]);
+		Open("Store", 0.1f);
+		Assert.Equal(5, PlayerPrefs.GetInt(GameEnums.unlockdGuns));
+		Assert.Equal(8, PlayerPrefs.GetInt(GameEnums.TotalUnlockedMissions));
+		Open("NewMission", 0.1f);
+		Assert.All(Enumerable.Range(1, 8), i => Assert.True(Object("Mission" + i).activeInHierarchy));
 	}
 }
