@@ -15,13 +15,14 @@ public static class Host {
 		string line;
 		while ((line = Console.ReadLine()) != null) {
 			string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-			float[] numbers = words.Skip(1).Select(w => float.TryParse(w, NumberStyles.Float, CultureInfo.InvariantCulture, out float n) ? n : float.NaN).Where(n => !float.IsNaN(n)).ToArray();
-			string command = words.Length == 0 ? "" : words[0] + " " + numbers.Length + " " + (words.Length - 1);
-			if (command == "click 2 2") Engine.Click(numbers[0], numbers[1]);
-			else if (command == "wait 1 1") Engine.Wait(numbers[0]);
-			else if (words.Length == 2 && words[0] == "scene") Engine.Load(words[1]);
-			else if (command == "show 0 0") Show();
-			else if (words.Length > 0) Console.WriteLine("unknown command: " + line);
+			if (words.Length == 0) continue;
+			float[] numbers = new float[words.Length - 1];
+			bool numeric = words.Skip(1).Select((w, i) => float.TryParse(w, NumberStyles.Float, CultureInfo.InvariantCulture, out numbers[i])).All(ok => ok);
+			if (words[0] == "click" && numbers.Length == 2 && numeric) Engine.Click(numbers[0], numbers[1]);
+			else if (words[0] == "wait" && numbers.Length == 1 && numeric) Engine.Wait(numbers[0]);
+			else if (words[0] == "scene" && words.Length == 2) Engine.Load(words[1]);
+			else if (words[0] == "show" && words.Length == 1) Show();
+			else Console.WriteLine("unknown command: " + line);
 		}
 	}
 
