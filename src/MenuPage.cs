@@ -76,9 +76,7 @@ public class MenuPage : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-	 // GetMouseButton is true every frame while held, so this can fire repeatedly during one
-	 // press.
-	 if (Input.GetMouseButton(0))
+	 if (Input.GetMouseButtonDown(0))
         {
             MovingControls(Input.mousePosition);
         }

@@ -89,12 +89,12 @@ public class UpgradePage : MonoBehaviour {
 		_ScrollPrewBtnPos = ScrollPrewBtn.transform.position;
 		ScrollPrewBtn.gameObject.SetActive(false);
 		
-		iTween.MoveTo(homeBtn.gameObject,iTween.Hash("x",0,"y",0.909,"time",0.4,"delay",0.8,"esetype","easeOutQuint"));
-		iTween.MoveTo(moregameBtn.gameObject,iTween.Hash("x",0.85,"y",0.909,"time",0.4,"delay",0.8,"esetype","easeOutQuint"));
-		iTween.MoveTo(nextBtn.gameObject,iTween.Hash("x",0.43,"y",0.3,"time",0.4,"delay",1.2,"esetype","easeOutQuint"));
-		iTween.MoveTo(Guns.gameObject,iTween.Hash("x",_GunsPos.x,"y",_GunsPos.y,"time",0.4,"delay",0.8,"esetype","easeOutQuint"));
+		iTween.MoveTo(homeBtn.gameObject,iTween.Hash("x",0,"y",0.909,"time",0.4,"delay",0.8,"easetype","easeOutQuint"));
+		iTween.MoveTo(moregameBtn.gameObject,iTween.Hash("x",0.85,"y",0.909,"time",0.4,"delay",0.8,"easetype","easeOutQuint"));
+		iTween.MoveTo(nextBtn.gameObject,iTween.Hash("x",0.43,"y",0.3,"time",0.4,"delay",1.2,"easetype","easeOutQuint"));
+		iTween.MoveTo(Guns.gameObject,iTween.Hash("x",_GunsPos.x,"y",_GunsPos.y,"time",0.4,"delay",0.8,"easetype","easeOutQuint"));
 		
-		iTween.MoveTo(ScrollNextBtn.gameObject,iTween.Hash("x",_ScrollNextBtnPos.x,"y",_ScrollNextBtnPos.y ,"time",0.4,"delay",0.8,"esetype","easeOutQuint"));
+		iTween.MoveTo(ScrollNextBtn.gameObject,iTween.Hash("x",_ScrollNextBtnPos.x,"y",_ScrollNextBtnPos.y ,"time",0.4,"delay",0.8,"easetype","easeOutQuint"));
 		
 		for(int i=0;i<gunInfoArray.Length;i++){
 			if(i==0){

@@ -219,11 +219,11 @@ namespace UnityEngine {
 			for (int i = 0; i < Math.Round(seconds / Time.deltaTime); i++) Frame();
 		}
 
-		/// <summary>Presses the mouse at a screen point for one frame and releases it there the next.</summary>
-		public static void Click (float x, float y) {
+		/// <summary>Presses the mouse at a screen point, holds it there for the given frames (default one) and releases it there the next.</summary>
+		public static void Click (float x, float y, int frames = 1) {
 			Input.mousePosition = new Vector3(x, y, 0);
 			Input.held = Input.down = true;
-			Frame();
+			for (int i = 0; i < frames; i++) Frame();
 			Input.held = false;
 			Input.up = true;
 			Frame();

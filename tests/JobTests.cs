@@ -24,9 +24,9 @@ public class JobTests {
 
 	static GameObject Object (string name) { return Engine.objects.Find(o => o.name == name); }
 
-	static void Tap (string name) {
+	static void Tap (string name, int frames = 1) {
 		Rect r = Object(name).guiTexture.GetScreenRect();
-		Engine.Click(r.x + r.width / 2, r.y + r.height / 2);
+		Engine.Click(r.x + r.width / 2, r.y + r.height / 2, frames);
 	}
 
 	/// <summary>Opens a scene and waits out its entrance animations.</summary>
@@ -53,8 +53,8 @@ public class JobTests {
 		Assert.Contains("ad: MENU", output.ToString());
 		Engine.Click(5, 795);
 		Assert.Equal("MenuPage", Engine.scene);
-		Tap("MGames");
-		Assert.Contains("more games page", output.ToString());
+		Tap("MGames", 5);
+		Assert.Single(Regex.Matches(output.ToString(), "more games page"));
 		Tap("PlayBtn");
 		Assert.Equal("UpgradePage", Engine.scene);
 	}
