@@ -30,7 +30,7 @@ public class NewMission : MonoBehaviour {
     private Color color_fade;
 
     void Start () {
-        GuiTextureSizer (BG, 1280, 800);
+        GuiTextureSizer (BG, buildTexPageWidth, buildTexPageHeight);
         for (var a=0;a<Level.Length;a++)
         {
             GuiTextureSizer (Level[a], 80, 90);
